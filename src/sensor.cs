@@ -15,7 +15,7 @@ public class sensor : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		gameManager = GameObject.FindGameObjectWithTag("gm");
-		GameManager gmscript = gameManager.GetComponent<GameManager>();
+		gm gmscript = gameManager.GetComponent<gm>();
 		
 		// Registers with the manager once; counted stops later frames from raising the count
 		// again.
@@ -33,7 +33,7 @@ public class sensor : MonoBehaviour {
 		{
 			s.SetSprite("sensor0");
 			gameManager = GameObject.FindGameObjectWithTag("gm");
-			GameManager gmscript = gameManager.GetComponent<GameManager>();
+			gm gmscript = gameManager.GetComponent<gm>();
 			gmscript.sensorCountDecrease ();
 			enabled = true;
 

@@ -50,7 +50,7 @@ namespace UnityEngine {
 			// New behaviours wake before any Update, with those made while waking.
 			for (List<MonoBehaviour> news; (news = Behaviours(null).FindAll(b => !b.woken)).Count > 0; )
 				foreach (MonoBehaviour b in news) {
-					if (!b || !b.gameObject.activeInHierarchy) continue;
+					if (!Live(b)) continue;
 					b.woken = true;
 					Send(b, "Awake");
 					Send(b, "OnEnable");
@@ -77,9 +77,12 @@ namespace UnityEngine {
 			return list;
 		}
 
-		// Calls a script's own method by name, if it has one, unless it was removed or hidden meanwhile.
+		// Not removed or hidden since the list was made.
+		static bool Live(MonoBehaviour b) { return b && b.gameObject.activeInHierarchy; }
+
+		// Calls a script's own method by name, if it has one.
 		static void Send(MonoBehaviour b, string message, params object[] args) {
-			if (!b || !b.gameObject.activeInHierarchy) return;
+			if (!Live(b)) return;
 			MethodInfo m = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (m != null) m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, args, null);
 		}

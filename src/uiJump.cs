@@ -36,9 +36,10 @@ public class uiJump : MonoBehaviour {
 		gameManager = GameObject.FindGameObjectWithTag("gm");
 		gm gm = gameManager.GetComponent<gm>();
 
-		// Space works like the jump button for leaving the pause and hiding the tap prompt.
+		// Space works like the jump button for leaving the pause and hiding the tap prompt,
+		// but not behind an end screen.
 		if(Input.GetKeyDown(KeyCode.Space)){
-			if(gm.checkPause()){
+			if(gm.checkPause() && !gameEndUI.activeSelf){
 				unPause();
 				tap.SetActive(false);
 			}

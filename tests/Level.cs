@@ -83,6 +83,8 @@ public class Level {
 		Assert.Equal("SUCCESS!!", EndText());
 		Assert.True(Manager().checkPause());
 		Assert.Equal(1, PlayerPrefs.GetInt("lvl2Lock"));
+		Host.Do("key space");
+		Assert.True(Manager().checkPause());
 		Host.Do("click nL");
 		Assert.Equal("LevelSelection", Application.loadedLevelName);
 		Assert.Equal(0, Managers());

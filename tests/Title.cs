@@ -54,13 +54,14 @@ public class Title {
 		Engine.Clear();
 		GameObject a = new GameObject("a"), b = new GameObject("b");
 		a.AddComponent<Renderer>().material.color = new Color(0, 0, 0, 1);
-		b.AddComponent<Renderer>().material.color = new Color(0, 0, 0, 0.5f);
+		b.AddComponent<Renderer>().material.color = new Color(1, 1, 1, 0.5f);
 		a.AddComponent<fadeIn>();
 		b.AddComponent<fadeOut>();
 		Engine.Frame(0.02f);
 		Engine.Frame(0.02f);
 		Assert.Equal(0.96f, a.GetComponent<Renderer>().material.color.a, 4);
 		Assert.Equal(0.04f, b.GetComponent<Renderer>().material.color.a, 4);
+		Assert.Equal(1, b.GetComponent<Renderer>().material.color.r);
 	}
 
 	[Fact]

@@ -55,6 +55,7 @@ namespace UnityEngine {
 			Engine.objects.Add(this);
 		}
 		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return active; } }
 		internal bool activeInHierarchy { get { return active && (parent == null || parent.activeInHierarchy); } }
 		public void SetActive(bool value) { active = value; }
 		public T GetComponent<T>() where T : Component { return (T)components.Find(c => c is T); }

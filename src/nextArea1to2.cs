@@ -42,7 +42,7 @@ public class nextArea1to2 : MonoBehaviour {
 	{
 		gamemanager = GameObject.FindGameObjectWithTag("gm");
 		gm gm = gamemanager.GetComponent<gm>();
-		if(other.gameObject.tag == "Player" && open && open) {
+		if(other.gameObject.tag == "Player" && open) {
 			if(Application.loadedLevelName != "Level30"){
 				// Pause before the win screen so play stops behind it.
 				gm.p();

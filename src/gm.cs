@@ -10,7 +10,7 @@ public class gm : MonoBehaviour {
 	void Awake () {
 		DontDestroyOnLoad(gameObject);
 		// Play waits behind the tap prompt until the jump button or Space.
-		p();
+		pause();
 	}
 
 	public void sensorCountIncrease(){
@@ -25,7 +25,7 @@ public class gm : MonoBehaviour {
 		return sensorCount;
 	}
 
-	public void p(){
+	public void pause(){
 		Time.timeScale = 0;
 	}
 

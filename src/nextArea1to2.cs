@@ -45,7 +45,7 @@ public class nextArea1to2 : MonoBehaviour {
 		if(other.gameObject.tag == "Player" && open) {
 			if(Application.loadedLevelName != "Level30"){
 				// Pause before the win screen so play stops behind it.
-				gm.p();
+				gm.pause();
 				uiJ = GameObject.Find("_UI");
 				uiJump l = uiJ.GetComponent<uiJump>();
 				l.displayWin();
@@ -141,7 +141,7 @@ public class nextArea1to2 : MonoBehaviour {
 					break;
 				}
 			} else {
-				gm.p();
+				gm.pause();
 				uiJ = GameObject.Find("_UI");
 				uiJump l = uiJ.GetComponent<uiJump>();
 				l.displayFinish();

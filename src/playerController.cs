@@ -9,7 +9,7 @@ public class playerController : MonoBehaviour {
 		// Below y -55, where the camera stops following, the player is lost, once.
 		if (transform.position.y < -55f && !lost) {
 			lost = true;
-			GameObject.FindGameObjectWithTag("gm").GetComponent<gm>().p();
+			GameObject.FindGameObjectWithTag("gm").GetComponent<gm>().pause();
 			GameObject.Find("_UI").GetComponent<uiJump>().displayLose();
 		}
 	}

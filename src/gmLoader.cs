@@ -11,7 +11,7 @@ public class gmLoader : MonoBehaviour {
 		_gm = GameObject.FindGameObjectWithTag ("gm");
 		// Only one manager is created, the first time no object tagged gm exists.
 		if( !_gm ){
-			GameObject g = Instantiate(gameManager, gameManager.transform.position, Quaternion.identity) as GameObject;
+			Instantiate(gameManager, gameManager.transform.position, Quaternion.identity);
 		}
 		
 		//destroy this script

@@ -61,13 +61,12 @@ public class uiJump : MonoBehaviour {
 	void textWork(string s){
 		jump.gameObject.SetActive(false);
 		
-		string txt = s;
 		GameObject tObj = GameObject.Find("starsTXT");
 
 		if(tObj)
 		{
 			setTextMesh tM = tObj.GetComponent<setTextMesh>();
-			tM.setText(txt);
+			tM.setText(s);
 		}
 	}
 

@@ -4,7 +4,7 @@ public class sensor : MonoBehaviour {
     tk2dSprite s;
 	GameObject gameManager;
 	bool counted;
-	bool enabled;
+	bool touched;
 
 	public AudioClip onSound;
     // Use this for initialization
@@ -27,15 +27,15 @@ public class sensor : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
 	{
-		// enabled makes each sensor lower the count at most once, however often the player
+		// touched makes each sensor lower the count at most once, however often the player
 		// re-enters.
-		if(other.name == "player" && !enabled)
+		if(other.name == "player" && !touched)
 		{
 			s.SetSprite("sensor0");
 			gameManager = GameObject.FindGameObjectWithTag("gm");
 			gm gmscript = gameManager.GetComponent<gm>();
 			gmscript.sensorCountDecrease ();
-			enabled = true;
+			touched = true;
 
 			audio.clip = onSound;
 			audio.Play();

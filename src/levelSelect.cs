@@ -46,7 +46,7 @@ public class levelSelect : MonoBehaviour {
 	/// </summary>
 	string levelToLoad;
 	/// <summary>
-	/// Written by checkLocked but never read in the shown code.
+	/// Written by checkLocked but never read.
 	/// </summary>
 	bool set = false;
 
